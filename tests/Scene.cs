@@ -35,6 +35,11 @@ public abstract class Scene
         for(int i = 0; i < count; i++) script.gameObject.SendMessage("Update");
     }
 
+    protected static void Hold(KeyCode key){
+        Input.held.Clear();
+        Input.held.Add(key);
+    }
+
     protected static void At(Vector3 v, float x, float y, float z){
         Assert.Equal(x, v.x, 0.01f);
         Assert.Equal(y, v.y, 0.01f);
