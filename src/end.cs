@@ -15,7 +15,7 @@ public class end : MonoBehaviour
         }
     }
     void win(){
-        
+        SceneManager.LoadScene("home");
     }
     void lose(){
         
