@@ -119,7 +119,6 @@ public class ObstacleTests : Scene
         level6 level = Make<level6>();
         level.roll = new GameObject();
         level.speed = 2;
-        level.gameObject.SendMessage("Start");
         Frames(level, 5);
         At(level.roll.transform.position, 0, 0, 0);
         Touch(level, "Player");
