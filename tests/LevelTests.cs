@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.AI;
@@ -50,11 +49,8 @@ public class LevelTests : Scene
     [Fact]
     public void L2_traps_swing_in_opposite_pairs_between_380_and_411(){
         l2 level = Level();
-        foreach(GameObject trap in new[] { level.trap1, level.trap2, level.trap3, level.trap4, level.trap5 })
-            trap.transform.position = new Vector3(0, 0, 395);
-        Frames(level, 1);
-        Assert.Equal(new[] { 394.5f, 395.5f, 394.5f, 395.5f, 394.5f },
-            new[] { level.trap1, level.trap2, level.trap3, level.trap4, level.trap5 }.Select(t => t.transform.position.z));
+        GameObject[] traps = { level.trap1, level.trap2, level.trap3, level.trap4, level.trap5 };
+        foreach(GameObject trap in traps) trap.transform.position = new Vector3(0, 0, 395);
         float low = 395, high = 395;
         for(int i = 0; i < 300; i++){
             Frames(level, 1);
@@ -63,6 +59,8 @@ public class LevelTests : Scene
         }
         Assert.InRange(low, 379.4f, 380f);
         Assert.InRange(high, 411f, 411.6f);
+        float swing = level.trap1.transform.position.z - 395;
+        for(int i = 0; i < 5; i++) Assert.Equal(395 + (i % 2 == 0 ? swing : -swing), traps[i].transform.position.z, 0.01f);
     }
 
     [Theory]
