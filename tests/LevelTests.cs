@@ -51,12 +51,7 @@ public class LevelTests : Scene
         l2 level = Level();
         GameObject[] traps = { level.trap1, level.trap2, level.trap3, level.trap4, level.trap5 };
         foreach(GameObject trap in traps) trap.transform.position = new Vector3(0, 0, 395);
-        float low = 395, high = 395;
-        for(int i = 0; i < 300; i++){
-            Frames(level, 1);
-            low = Math.Min(low, level.trap1.transform.position.z);
-            high = Math.Max(high, level.trap1.transform.position.z);
-        }
+        (float low, float high) = Swing(level, level.trap1, 300);
         Assert.InRange(low, 379.4f, 380f);
         Assert.InRange(high, 411f, 411.6f);
         float swing = level.trap1.transform.position.z - 395;

@@ -148,12 +148,7 @@ public class ObstacleTests : Scene
         Frames(level, 5);
         Assert.Equal(390, level.pillar.transform.position.z);
         Touch(level, "Player");
-        float low = 390, high = 390;
-        for(int i = 0; i < 200; i++){
-            Frames(level, 1);
-            low = Math.Min(low, level.pillar.transform.position.z);
-            high = Math.Max(high, level.pillar.transform.position.z);
-        }
+        (float low, float high) = Swing(level, level.pillar, 200);
         Assert.InRange(low, 376.4f, 377);
         Assert.InRange(high, 400, 400.6f);
     }

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -33,6 +34,17 @@ public abstract class Scene
 
     protected static void Frames(Component script, int count){
         for(int i = 0; i < count; i++) script.gameObject.SendMessage("Update");
+    }
+
+    // The lowest and highest z that obj reaches over that many frames.
+    protected static (float, float) Swing(Component script, GameObject obj, int count){
+        float low = obj.transform.position.z, high = low;
+        for(int i = 0; i < count; i++){
+            Frames(script, 1);
+            low = Math.Min(low, obj.transform.position.z);
+            high = Math.Max(high, obj.transform.position.z);
+        }
+        return (low, high);
     }
 
     protected static void Hold(KeyCode key){
