@@ -99,10 +99,8 @@ namespace UnityEngine
         // How the engine calls a script's Start, Update or OnCollisionEnter, private or public.
         public void SendMessage(string methodName, object value = null){
             foreach(Component component in components.ToArray()){
-                MethodInfo method = component is MonoBehaviour
-                    ? component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    : null;
-                if(method != null){
+                MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if(component is MonoBehaviour && method != null){
                     object[] args = method.GetParameters().Length == 0 ? null : new[] { value };
                     method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
                 }

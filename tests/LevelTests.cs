@@ -178,7 +178,7 @@ public class LevelTests : Scene
         At(player.transform.rotation * Vector3.forward, 0, 0, 1);
 
         PlayerPrefs.SetInt("input", 1);
-        Input.held.Remove(KeyCode.RightArrow);
+        Hold(KeyCode.UpArrow);
         Frames(player, 10);
         At(player.transform.position, 0, 0, 8);
         Hold(KeyCode.DownArrow);
