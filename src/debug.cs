@@ -4,11 +4,10 @@ using TMPro;
 public class debug : MonoBehaviour
 {
     public TMP_InputField levels, points, level_max,level;
-    // Update is called once per frame
-    void Update()
+    // Start is called before the first frame update: the fields show the saved values once, and
+    // what is typed stays until its save button writes it.
+    void Start()
     {
-        // Rewrites the fields every frame, so typed text shows only until the next frame unless
-        // saved first.
         levels.text = PlayerPrefs.GetInt("levels").ToString();
         points.text = PlayerPrefs.GetInt("Points").ToString();
         level_max.text = PlayerPrefs.GetInt("level_max").ToString();

@@ -109,17 +109,20 @@ public class MenuTests : Scene
         PlayerPrefs.SetInt("level_max", 3);
         PlayerPrefs.SetInt("level", 4);
         debug screen = DebugScreen();
+        screen.gameObject.SendMessage("Start");
         Frames(screen, 1);
         Assert.Equal(new[] { "2", "5", "3", "4" },
             new[] { screen.levels.text, screen.points.text, screen.level_max.text, screen.level.text });
 
+        // The user types, frames go by, then the save buttons are pressed.
         screen.levels.text = "7";
-        screen.Levels();
         screen.points.text = "11";
-        screen.Points();
         screen.level_max.text = "8";
-        screen.Level_max();
         screen.level.text = "6";
+        Frames(screen, 1);
+        screen.Levels();
+        screen.Points();
+        screen.Level_max();
         screen.Level();
         Pref("levels", 7);
         Pref("Points", 11);
