@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class test : MonoBehaviour
 {
-    private bool first = true, s2;
+    private bool first = true, start;
     public GameObject pillar;
     public float speed;
 
     void Update(){
         
         // Idle until a player touch, then swings forever along z between 377 and 400.
-        if(s2){
+        if(start){
             if(first){
             pillar.transform.Translate(Vector3.forward * speed * Time.deltaTime);
             if(pillar.transform.position.z > 400) first = false;
@@ -21,6 +21,6 @@ public class test : MonoBehaviour
         }
         }
         void OnCollisionEnter(Collision collision){
-            if(collision.collider.tag =="Player") s2 = true;
+            if(collision.collider.tag =="Player") start = true;
         }
 }
