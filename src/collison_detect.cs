@@ -12,7 +12,7 @@ public class collison_detect : MonoBehaviour
         if(collision.collider.tag == "Player" && level == 1){
             destroy("Level " + PlayerPrefs.GetInt("level").ToString());
         }else if(collision.collider.tag == "Player" && level == 2){
-               l2("Level " + PlayerPrefs.GetInt("level").ToString());
+               goal("Level " + PlayerPrefs.GetInt("level").ToString());
                // "levels" keeps the level just finished; the scene's next button reads it to
                // choose the following level.
                PlayerPrefs.SetInt("levels",PlayerPrefs.GetInt("level"));
@@ -44,7 +44,7 @@ public class collison_detect : MonoBehaviour
     /// <summary>
     /// Winning path: hides the player and shows the next panel with the win sound.
     /// </summary>
-    void l2(string t){
+    void goal(string t){
         text.text = t;
         img.SetActive(true);
         next.SetActive(true);
